@@ -1,0 +1,106 @@
+using Abp.Dependency;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Saas.InnerData.BillInformation.Service.Domain
+{
+    public interface IBillTableInformationSingleService
+    {
+        IBillInfo GetInfoByBillName(string billName);
+        IBillInfo GetInfoByBillType(string billType);
+        IBillInfo GetInfoByBillTitle(string billTitle);
+        IReadOnlyDictionary<string, IBillInfo> Type_billTableInfos { get; }
+        IReadOnlyDictionary<string, IBillInfo> Name_billTableInfos { get; }
+
+    }
+    public interface IBillTableInformationManagement
+    {
+        void Reload(ICollection<IBillInfo> billTableInfos);
+        void Reload(IBillInfo billTableInfos);
+    }
+    /// <summary>
+    /// Singleton cache of bill metadata, indexed by type, name or title on demand.
+    /// </summary>
+    public class BillTableInformationSingleService : IBillTableInformationSingleService, IBillTableInformationManagement, ISingletonDependency
+    {
+        /// <summary>
+        /// Starts empty; entries arrive only through Reload.
+        /// </summary>
+        protected ICollection<IBillInfo> _billTableInfos;
+        private static object s_lockObj = new object();
+        private static bool s_inSync;
+
+
+        /// <summary>
+        /// Each property rebuilds its dictionary on read; a duplicate or null key among cached
+        /// items makes it throw.
+        /// </summary>
+        public IReadOnlyDictionary<string, IBillInfo> Type_billTableInfos => _billTableInfos.ToDictionary(p => p.BillType);
+        public IReadOnlyDictionary<string, IBillInfo> Name_billTableInfos => _billTableInfos.ToDictionary(p => p.BillName);
+        public IReadOnlyDictionary<string, IBillInfo> Title_billTableInfos => _billTableInfos.ToDictionary(p => p.BillTitle);
+        public BillTableInformationSingleService()
+        {
+            _billTableInfos = new List<IBillInfo>();
+        }
+
+        public IBillInfo GetInfoByBillName(string billName)
+        {
+            // Waits out an in-progress swap before reading; reads do not take the lock otherwise.
+            if (s_inSync)
+                lock (s_lockObj) { }
+            if (!Name_billTableInfos.ContainsKey(billName))
+                return null;
+            return Name_billTableInfos[billName];
+        }
+
+        public IBillInfo GetInfoByBillType(string billType)
+        {
+            if (s_inSync)
+                lock (s_lockObj) { }
+            if (!Type_billTableInfos.ContainsKey(billType))
+                return null;
+            return Type_billTableInfos[billType];
+        }
+        public IBillInfo GetInfoByBillTitle(string billTitle)
+        {
+            if (s_inSync)
+                lock (s_lockObj) { }
+            if (!Title_billTableInfos.ContainsKey(billTitle))
+                return null;
+            return Title_billTableInfos[billTitle];
+        }
+
+
+        /// <summary>
+        /// 重新加载单据表信息
+        /// </summary>
+        /// <param name="billTableInfos"></param>
+        public void Reload(ICollection<IBillInfo> billTableInfos)
+        {
+            lock (s_lockObj)
+            {
+                s_inSync = true;
+                // Replaces the whole collection; the caller's collection is stored as is.
+                _billTableInfos = billTableInfos;
+                s_inSync = false;
+            }
+        }
+
+        public void Reload(IBillInfo billTableInfos)
+        {
+            // Looked up outside the lock; on a miss Remove is given null and does nothing, so the
+            // new item is simply added.
+            var billInfoConfiguration = GetInfoByBillType(billTableInfos.BillType);
+
+            lock (s_lockObj)
+            {
+                s_inSync = true;
+                // Replacement is keyed by BillType, so an entry with the same name but a different
+                // type is not removed.
+                _billTableInfos.Remove(billInfoConfiguration);
+                _billTableInfos.Add(billTableInfos);
+                s_inSync = false;
+            }
+        }
+    }
+}

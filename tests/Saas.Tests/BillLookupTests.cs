@@ -1,0 +1,45 @@
+using Mirero.SaasCore.BillInformations;
+using Saas.InnerData.BillInformation;
+using Saas.Runtime.Session.InnerData;
+using System;
+using Xunit;
+
+namespace Saas.Tests
+{
+    public class BillLookupTests : SaasTestBase
+    {
+        public BillLookupTests()
+        {
+            Seed(
+                new MgfBillTableInfoEntity { Module = "SCM", BillType = "M_SCM_SO", BillName = "MSCM", BillTitle = "销售订单", BillTableName = "T_SO" },
+                new MgfBillTableInfoEntity { Module = "SCM", BillType = "M_SCM_PO", BillName = "MSCMPO", BillTitle = "采购订单", BillTableName = "T_PO" });
+        }
+
+        [Fact]
+        public void BillInformation_trims_and_reads_the_table_then_the_cache()
+        {
+            var billInformation = Resolve<IBillInformation>();
+
+            Assert.Equal("T_SO", billInformation.GetByBillType(" M_SCM_SO ").BillTableName);
+            Assert.Equal("T_PO", billInformation.GetByBillName("MSCMPO ").BillTableName);
+            Assert.Equal("M_SCM_PO", billInformation.GetByBillTitle("采购订单").BillType);
+            Assert.Null(billInformation.GetByBillType("M_NONE"));
+            Assert.Throws<NullReferenceException>(() => billInformation.GetByBillName(null));
+        }
+
+        [Fact]
+        public void InnerDataSingle_caches_what_it_reads_from_the_table()
+        {
+            var innerData = Resolve<IInnerDataSingle>();
+            Assert.Empty(innerData.Type_billTableInfos);
+
+            var bill = innerData.GetBillInfoByBillType("M_SCM_SO");
+
+            Assert.Equal("MSCM", bill.BillName);
+            Assert.Same(bill, innerData.Type_billTableInfos["M_SCM_SO"]);
+            Assert.Same(bill, innerData.GetBillInfoByBillName("MSCM"));
+            Assert.Null(innerData.GetBillInfoByBillName(" MSCM"));
+            Assert.Single(innerData.Name_billTableInfos);
+        }
+    }
+}

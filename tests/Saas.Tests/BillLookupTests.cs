@@ -1,7 +1,12 @@
+using Abp.Dependency;
+using EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore;
 using Mirero.SaasCore.BillInformations;
+using Saas.InnerData;
 using Saas.InnerData.BillInformation;
 using Saas.Runtime.Session.InnerData;
 using System;
+using System.Linq;
 using Xunit;
 
 namespace Saas.Tests
@@ -40,6 +45,23 @@ namespace Saas.Tests
             Assert.Same(bill, innerData.GetBillInfoByBillName("MSCM"));
             Assert.Null(innerData.GetBillInfoByBillName(" MSCM"));
             Assert.Single(innerData.Name_billTableInfos);
+        }
+
+        [Fact]
+        public void InitialInnerData_caches_every_bill_and_keeps_them_when_the_table_is_empty()
+        {
+            var module = Resolve<SaasInnerDataModule>();
+            var innerData = Resolve<IInnerDataSingle>();
+
+            module.InitialInnerData();
+            Assert.Equal(new[] { "M_SCM_PO", "M_SCM_SO" }, innerData.Type_billTableInfos.Keys.OrderBy(k => k));
+
+            using (var dbContext = LocalIocManager.ResolveAsDisposable<SaasDbContext>())
+            {
+                dbContext.Object.MgfBillTableInfos.ExecuteDelete();
+            }
+            module.InitialInnerData();
+            Assert.Equal(2, innerData.Type_billTableInfos.Count);
         }
     }
 }

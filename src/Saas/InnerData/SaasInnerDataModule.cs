@@ -2,6 +2,7 @@ using Abp.AutoMapper;
 using Abp.Dependency;
 using Abp.Modules;
 using Mirero.SaasCore;
+using Saas.InnerData.BillInformation.Service.Domain;
 using System.Reflection;
 
 namespace Saas.InnerData
@@ -23,10 +24,15 @@ namespace Saas.InnerData
 
             });
         }
+        /// <summary>
+        /// Loads every row of the bill table into the bill cache.
+        /// </summary>
         public void InitialInnerData()
         {
-
-
+            using (var billTableInfoManager = IocManager.ResolveAsDisposable<IBillTableInfoManager>())
+            {
+                billTableInfoManager.Object.ReloadBillTableInfoSingle();
+            }
         }
     }
 }

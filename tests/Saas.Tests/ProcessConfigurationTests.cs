@@ -1,5 +1,6 @@
 using Abp.Domain.Uow;
 using Mirero.SaasCore.ProcessConfs;
+using Saas.InnerData.ProcessConfiguration;
 using Saas.InnerData.ProcessConfiguration.Factory;
 using Saas.InnerData.ProcessConfiguration.Services.Domain;
 using Saas.InnerData.ProcessConfiguration.Services.Repositories;
@@ -51,6 +52,19 @@ namespace Saas.Tests
         {
             var exception = Assert.Throws<Exception>(() => Resolve<IInnerDataSingle>().ProcessConfOfTenant(3));
             Assert.Equal("构建租户流程配置失败!", exception.Message);
+        }
+
+        [Fact]
+        public void ProcessConf_is_that_of_the_session_tenant()
+        {
+            var processConfService = Resolve<IMgProcessConfService>();
+            AbpSession.TenantId = 2;
+
+            Assert.Equal(new[] { "Bill.Audited" }, Keys(processConfService.ProcessConf));
+
+            AbpSession.TenantId = null;
+            var exception = Assert.Throws<Exception>(() => processConfService.ProcessConf);
+            Assert.Equal("获取不到用户租户信息!", exception.Message);
         }
 
         [Fact]

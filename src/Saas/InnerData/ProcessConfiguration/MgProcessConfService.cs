@@ -1,3 +1,4 @@
+using Abp.Dependency;
 using Abp.Domain.Uow;
 using Abp.Runtime.Session;
 using Saas.InnerData.ProcessConfiguration.Services.Domain;
@@ -9,7 +10,7 @@ namespace Saas.InnerData.ProcessConfiguration
     /// <summary>
     /// Gives the current session's tenant its process configuration.
     /// </summary>
-    public class MgProcessConfService : IMgProcessConfService
+    public class MgProcessConfService : IMgProcessConfService, ITransientDependency
     {
         protected IMgConfigurationManager _mgConfigurationManager;
         protected IMgConfigurationsSingleService _mgConfigurationsSingleService;
@@ -34,9 +35,10 @@ namespace Saas.InnerData.ProcessConfiguration
         /// <summary>
         /// 创建配置服务
         /// </summary>
-        public MgProcessConfService()
+        public MgProcessConfService(IMgConfigurationManager mgConfigurationManager)
         {
             AbpSession = NullAbpSession.Instance;
+            _mgConfigurationManager = mgConfigurationManager;
         }
 
 
@@ -46,8 +48,6 @@ namespace Saas.InnerData.ProcessConfiguration
         /// <returns></returns>
         protected virtual IMgConfOfTenantService GetProcessConfService()
         {
-            // _mgConfigurationManager is never assigned in this class, so a value must be supplied
-            // by a subclass or by property injection.
             return _mgConfigurationManager.ReloadCnfOfTenant(TenantId);
         }
     }

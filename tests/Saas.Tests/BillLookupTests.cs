@@ -4,9 +4,11 @@ using Microsoft.EntityFrameworkCore;
 using Mirero.SaasCore.BillInformations;
 using Saas.InnerData;
 using Saas.InnerData.BillInformation;
+using Saas.InnerData.BillInformation.Service.Domain;
 using Saas.Runtime.Session.InnerData;
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Saas.Tests
@@ -45,6 +47,15 @@ namespace Saas.Tests
             Assert.Same(bill, innerData.GetBillInfoByBillName("MSCM"));
             Assert.Null(innerData.GetBillInfoByBillName(" MSCM"));
             Assert.Single(innerData.Name_billTableInfos);
+
+            var cache = Resolve<BillTableInformationSingleService>();
+            Parallel.For(0, 100000, i =>
+            {
+                if (i % 2 == 0)
+                    cache.Reload(new MgfBillTableInfoEntity { BillType = "M_SCM_SO", BillName = "MSCM" });
+                else
+                    Assert.Single(innerData.Type_billTableInfos);
+            });
         }
 
         [Fact]

@@ -94,6 +94,13 @@ namespace Saas.Tests
             Assert.Same(first, store.LoadTenantConf(first));
             Assert.Same(second, store.LoadTenantConf(second));
             Assert.Same(second, store.GetTenantConfServicce(1));
+            Parallel.For(0, 100000, i =>
+            {
+                if (i % 2 == 0)
+                    store.LoadTenantConf(second);
+                else
+                    Assert.Same(second, store.GetTenantConfServicce(1));
+            });
             Assert.Null(store.LoadTenantConf(notReady));
             Assert.Null(store.GetTenantConfServicce(3));
             Assert.Null(store.GetTenantConfServicce(2));
@@ -110,6 +117,7 @@ namespace Saas.Tests
             Assert.Null(await repository.GetByKey("Bill.Audited"));
             await Assert.ThrowsAsync<ArgumentNullException>(() => repository.GetByKey(" "));
             await Assert.ThrowsAsync<ArgumentNullException>(() => repository.UpdateValueByKey("", "x"));
+            Assert.Null(await repository.UpdateValueByKey("Bill.Audited", "x"));
 
             using (Resolve<IUnitOfWorkManager>().Begin())
             {

@@ -49,15 +49,17 @@ namespace EntityFrameworkCore.Repositories.InnerData
         }
 
         /// <summary>
-        /// Sets the Value of the row with this key and returns the tracked entity; nothing here
-        /// saves it, so the change persists only when the surrounding unit of work completes.
+        /// Sets the Value of the row with this key and returns the tracked entity, or null when no
+        /// row matches; nothing here saves it, so the change persists only when the surrounding
+        /// unit of work completes.
         /// </summary>
         public async Task<IMgfConfiguration> UpdateValueByKey(string key, string content)
         {
             if (string.IsNullOrWhiteSpace(key))
                 throw new ArgumentNullException("Key不能为空");
             var entiy = await _repository.FirstOrDefaultAsync(u => u.Key == key);
-            entiy.Value = content;
+            if (entiy != null)
+                entiy.Value = content;
             return entiy;
         }
         protected virtual int GetTenantId()

@@ -32,12 +32,12 @@ namespace Saas.InnerData.BillInformation.Service.Domain
 
 
         /// <summary>
-        /// Each property rebuilds its dictionary on read; a duplicate or null key among cached
-        /// items makes it throw.
+        /// Each property rebuilds its dictionary on read, under the writers' lock; a duplicate or
+        /// null key among cached items makes it throw.
         /// </summary>
-        public IReadOnlyDictionary<string, IBillInfo> Type_billTableInfos => _billTableInfos.ToDictionary(p => p.BillType);
-        public IReadOnlyDictionary<string, IBillInfo> Name_billTableInfos => _billTableInfos.ToDictionary(p => p.BillName);
-        public IReadOnlyDictionary<string, IBillInfo> Title_billTableInfos => _billTableInfos.ToDictionary(p => p.BillTitle);
+        public IReadOnlyDictionary<string, IBillInfo> Type_billTableInfos { get { lock (s_lockObj) return _billTableInfos.ToDictionary(p => p.BillType); } }
+        public IReadOnlyDictionary<string, IBillInfo> Name_billTableInfos { get { lock (s_lockObj) return _billTableInfos.ToDictionary(p => p.BillName); } }
+        public IReadOnlyDictionary<string, IBillInfo> Title_billTableInfos { get { lock (s_lockObj) return _billTableInfos.ToDictionary(p => p.BillTitle); } }
         public BillTableInformationSingleService()
         {
             _billTableInfos = new List<IBillInfo>();
@@ -45,29 +45,32 @@ namespace Saas.InnerData.BillInformation.Service.Domain
 
         public IBillInfo GetInfoByBillName(string billName)
         {
-            // Waits out an in-progress swap before reading; reads do not take the lock otherwise.
-            if (s_inSync)
-                lock (s_lockObj) { }
-            if (!Name_billTableInfos.ContainsKey(billName))
-                return null;
-            return Name_billTableInfos[billName];
+            // The check and the index are read under one lock, so no reload runs between them.
+            lock (s_lockObj)
+            {
+                if (!Name_billTableInfos.ContainsKey(billName))
+                    return null;
+                return Name_billTableInfos[billName];
+            }
         }
 
         public IBillInfo GetInfoByBillType(string billType)
         {
-            if (s_inSync)
-                lock (s_lockObj) { }
-            if (!Type_billTableInfos.ContainsKey(billType))
-                return null;
-            return Type_billTableInfos[billType];
+            lock (s_lockObj)
+            {
+                if (!Type_billTableInfos.ContainsKey(billType))
+                    return null;
+                return Type_billTableInfos[billType];
+            }
         }
         public IBillInfo GetInfoByBillTitle(string billTitle)
         {
-            if (s_inSync)
-                lock (s_lockObj) { }
-            if (!Title_billTableInfos.ContainsKey(billTitle))
-                return null;
-            return Title_billTableInfos[billTitle];
+            lock (s_lockObj)
+            {
+                if (!Title_billTableInfos.ContainsKey(billTitle))
+                    return null;
+                return Title_billTableInfos[billTitle];
+            }
         }
 
 
@@ -88,12 +91,11 @@ namespace Saas.InnerData.BillInformation.Service.Domain
 
         public void Reload(IBillInfo billTableInfos)
         {
-            // Looked up outside the lock; on a miss Remove is given null and does nothing, so the
-            // new item is simply added.
-            var billInfoConfiguration = GetInfoByBillType(billTableInfos.BillType);
-
             lock (s_lockObj)
             {
+                // Looked up inside the lock, so two reloads of one type cannot both add; on a miss
+                // Remove is given null and does nothing, so the new item is simply added.
+                var billInfoConfiguration = GetInfoByBillType(billTableInfos.BillType);
                 s_inSync = true;
                 // Replacement is keyed by BillType, so an entry with the same name but a different
                 // type is not removed.

@@ -41,16 +41,14 @@ namespace Saas.InnerData.ProcessConfiguration.Services.Domain
         /// <returns></returns>
         public virtual IMgConfOfTenantService GetTenantConfServicce(int tenantId)
         {
-            // When a writer is mid-update, waiting on the lock lets the swap finish before
-            // reading; the empty block only waits.
-            if (s_inSync)
-                lock (s_lockObj)
-                { }
-
-            // The dictionary is built twice per hit, once for the check and once for the index.
-            if (!Tenant_Configurations.ContainsKey(tenantId))
-                return null;
-            return Tenant_Configurations[tenantId];
+            // Reads under the writers' lock, so no Remove or Add runs while the list is read.
+            lock (s_lockObj)
+            {
+                // The dictionary is built twice per hit, once for the check and once for the index.
+                if (!Tenant_Configurations.ContainsKey(tenantId))
+                    return null;
+                return Tenant_Configurations[tenantId];
+            }
         }
         /// <summary>
         /// 重新加载租户配置信息

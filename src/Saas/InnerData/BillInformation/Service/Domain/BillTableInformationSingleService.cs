@@ -28,7 +28,6 @@ namespace Saas.InnerData.BillInformation.Service.Domain
         /// </summary>
         protected ICollection<IBillInfo> _billTableInfos;
         private static object s_lockObj = new object();
-        private static bool s_inSync;
 
 
         /// <summary>
@@ -82,10 +81,8 @@ namespace Saas.InnerData.BillInformation.Service.Domain
         {
             lock (s_lockObj)
             {
-                s_inSync = true;
                 // Replaces the whole collection; the caller's collection is stored as is.
                 _billTableInfos = billTableInfos;
-                s_inSync = false;
             }
         }
 
@@ -96,12 +93,10 @@ namespace Saas.InnerData.BillInformation.Service.Domain
                 // Looked up inside the lock, so two reloads of one type cannot both add; on a miss
                 // Remove is given null and does nothing, so the new item is simply added.
                 var billInfoConfiguration = GetInfoByBillType(billTableInfos.BillType);
-                s_inSync = true;
                 // Replacement is keyed by BillType, so an entry with the same name but a different
                 // type is not removed.
                 _billTableInfos.Remove(billInfoConfiguration);
                 _billTableInfos.Add(billTableInfos);
-                s_inSync = false;
             }
         }
     }

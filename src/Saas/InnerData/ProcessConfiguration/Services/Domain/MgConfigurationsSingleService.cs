@@ -12,7 +12,6 @@ namespace Saas.InnerData.ProcessConfiguration.Services.Domain
     public class MgConfigurationsSingleService : IMgConfigurationsSingleService, ISingletonDependency
     {
         private static object s_lockObj= new object();
-        private static bool s_inSync;
 
         /// <summary>
         /// 流程构建器
@@ -59,9 +58,7 @@ namespace Saas.InnerData.ProcessConfiguration.Services.Domain
             // Replaces the whole list reference; the list passed in becomes owned by this service.
             lock (s_lockObj)
             {
-                s_inSync = true;
                 ConfiOfTenants = confiOfTenantsList;
-                s_inSync = false;
             }
         }
         /// <summary>
@@ -75,7 +72,6 @@ namespace Saas.InnerData.ProcessConfiguration.Services.Domain
                 return null;
             lock (s_lockObj)
             {
-                s_inSync = true;
                 // Runs inside the lock; re-entering the same lock from this thread is allowed
                 // because Monitor locks are re-entrant.
                 var tempConf = GetTenantConfServicce(mgConfOfTenantService.TenantId);
@@ -86,7 +82,6 @@ namespace Saas.InnerData.ProcessConfiguration.Services.Domain
                     ConfiOfTenants.Remove(tempConf);
                 }
                 ConfiOfTenants.Add(mgConfOfTenantService);
-                s_inSync = false;
             }
             return mgConfOfTenantService;
         }

@@ -15,7 +15,7 @@ namespace Saas.InnerData.BillInformation.Service.Domain
     /// </summary>
     public class BillTableInfoManager : IBillTableInfoManager, ITransientDependency
     {
-        protected readonly IBillTableInfoRepository _billTableInfoDapperRepository;
+        protected readonly IBillTableInfoRepository _billTableInfoRepository;
 
         protected readonly IBillTableInformationManagement 
             _billTableInformationSingleService;
@@ -25,16 +25,16 @@ namespace Saas.InnerData.BillInformation.Service.Domain
         /// </summary>
         public BillTableInfoManager(
             BillTableInformationSingleService billTableInformationSingleService
-            , IBillTableInfoRepository billTableInfoDapperRepository
+            , IBillTableInfoRepository billTableInfoRepository
             )
         {
             _billTableInformationSingleService = billTableInformationSingleService;
-            _billTableInfoDapperRepository = billTableInfoDapperRepository;
+            _billTableInfoRepository = billTableInfoRepository;
         }
 
         public void ReloadBillTableInfoSingle()
         {
-            var result = _billTableInfoDapperRepository.GetAll();
+            var result = _billTableInfoRepository.GetAll();
             // An empty or null result leaves the existing cache unchanged rather than clearing it.
             if (result == null || result.Count <= 0)
                 return;
@@ -43,7 +43,7 @@ namespace Saas.InnerData.BillInformation.Service.Domain
 
         public IBillInfo ReloadBillInfoByType(string billType)
         {
-            var result = _billTableInfoDapperRepository.GetByBillType(billType);
+            var result = _billTableInfoRepository.GetByBillType(billType);
             // Misses are not cached, so every lookup of an unknown key queries the database again.
             if (result == null)
                 return null;
@@ -53,7 +53,7 @@ namespace Saas.InnerData.BillInformation.Service.Domain
 
         public IBillInfo ReloadBillInfoByName(string billName)
         {
-            var result = _billTableInfoDapperRepository.GetByBillName(billName);
+            var result = _billTableInfoRepository.GetByBillName(billName);
             if (result == null)
                 return null;
             _billTableInformationSingleService.Reload(result);
@@ -62,7 +62,7 @@ namespace Saas.InnerData.BillInformation.Service.Domain
 
         public IBillInfo ReloadBillInfoByTitle(string billTitle)
         {
-            var result = _billTableInfoDapperRepository.GetByBillTitle(billTitle);
+            var result = _billTableInfoRepository.GetByBillTitle(billTitle);
             if (result == null)
                 return null;
             _billTableInformationSingleService.Reload(result);

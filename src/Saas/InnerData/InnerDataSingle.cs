@@ -50,16 +50,12 @@ namespace Saas.InnerData
             return result;
         }
 
-        /// <summary>
-        /// The parameter is a bill name despite its identifier; it is looked up by name, not by
-        /// type.
-        /// </summary>
-        public IBillInfo GetBillInfoByBillName(string billType)
+        public IBillInfo GetBillInfoByBillName(string billName)
         {
-            var result = _tableInformationSingleService.GetInfoByBillName(billType);
+            var result = _tableInformationSingleService.GetInfoByBillName(billName);
             if (result == null)
             {
-                result = _billTableInfoManager.ReloadBillInfoByName(billType);
+                result = _billTableInfoManager.ReloadBillInfoByName(billName);
             }
             return result;
         }

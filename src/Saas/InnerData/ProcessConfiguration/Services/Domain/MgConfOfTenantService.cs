@@ -20,10 +20,9 @@ namespace Saas.InnerData.ProcessConfiguration.Services.Domain
         /// </summary>
         protected readonly IUnitOfWorkManager _unitOfWorkManager;
         /// <summary>
-        /// Per-instance lock despite its static-style name; it guards only this object's
-        /// Configures.
+        /// Per-instance lock; it guards only this object's Configures.
         /// </summary>
-        protected object s_lockObj = new object();
+        protected object _lockObj = new object();
         protected bool _inSync=false;
 
 
@@ -67,7 +66,7 @@ namespace Saas.InnerData.ProcessConfiguration.Services.Domain
             using (_unitOfWorkManager.Current.SetTenantId(TenantId))
             {
                 var result = await configurationRepository.GetAllListAsync();
-                lock (s_lockObj)
+                lock (_lockObj)
                 {
                     _inSync = true;
                     Configures = result;
@@ -81,7 +80,7 @@ namespace Saas.InnerData.ProcessConfiguration.Services.Domain
         public virtual IMgConf GetConf(string key)
         {
             if (_inSync)
-                lock (s_lockObj)
+                lock (_lockObj)
                 { }
             if (!MgConfigurations.ContainsKey(key))
                 return null;

@@ -27,7 +27,7 @@ namespace Saas.InnerData.ProcessConfiguration.Services.Domain
             using (_unitOfWorkManager.Current.SetTenantId(null))
             {
                 var result = await configurationRepository.GetAllListAsync();
-                lock (s_lockObj)
+                lock (_lockObj)
                 {
                     _inSync = true;
                     Configures = result;

@@ -57,10 +57,10 @@ namespace EntityFrameworkCore.Repositories.InnerData
         {
             if (string.IsNullOrWhiteSpace(key))
                 throw new ArgumentNullException("Key不能为空");
-            var entiy = await _repository.FirstOrDefaultAsync(u => u.Key == key);
-            if (entiy != null)
-                entiy.Value = content;
-            return entiy;
+            var entity = await _repository.FirstOrDefaultAsync(u => u.Key == key);
+            if (entity != null)
+                entity.Value = content;
+            return entity;
         }
         protected virtual int GetTenantId()
         {

@@ -23,7 +23,7 @@ namespace Mirero.Saas.InnerData.BillInformation.Service
         public ICollection<IBillInfo> GetAll()
         {
             // Loads every row into memory, then views each as IBillInfo.
-            return _repository.GetAllList().AsEnumerable<IBillInfo>().ToList();
+            return _repository.GetAllList().ToList<IBillInfo>();
         }
 
         public IBillInfo GetByBillName(string billName)

@@ -16,7 +16,7 @@ namespace Saas.InnerData.BillInformation.Service.Domain
     public interface IBillTableInformationManagement
     {
         void Reload(ICollection<IBillInfo> billTableInfos);
-        void Reload(IBillInfo billTableInfos);
+        void Reload(IBillInfo billTableInfo);
     }
     /// <summary>
     /// Singleton cache of bill metadata, indexed by type, name or title on demand.
@@ -86,17 +86,17 @@ namespace Saas.InnerData.BillInformation.Service.Domain
             }
         }
 
-        public void Reload(IBillInfo billTableInfos)
+        public void Reload(IBillInfo billTableInfo)
         {
             lock (s_lockObj)
             {
                 // Looked up inside the lock, so two reloads of one type cannot both add; on a miss
                 // Remove is given null and does nothing, so the new item is simply added.
-                var billInfoConfiguration = GetInfoByBillType(billTableInfos.BillType);
+                var billInfoConfiguration = GetInfoByBillType(billTableInfo.BillType);
                 // Replacement is keyed by BillType, so an entry with the same name but a different
                 // type is not removed.
                 _billTableInfos.Remove(billInfoConfiguration);
-                _billTableInfos.Add(billTableInfos);
+                _billTableInfos.Add(billTableInfo);
             }
         }
     }

@@ -53,7 +53,7 @@ namespace Saas.InnerData.ProcessConfiguration.Services.Domain
         /// 重新加载租户配置信息
         /// </summary>
         /// <param name="confiOfTenantsList"></param>
-        public virtual void ReloadAsync(List<IMgConfOfTenantService> confiOfTenantsList)
+        public virtual void Reload(List<IMgConfOfTenantService> confiOfTenantsList)
         {
             // Replaces the whole list reference; the list passed in becomes owned by this service.
             lock (s_lockObj)
